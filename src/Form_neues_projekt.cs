@@ -48,10 +48,9 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
 
         private void button_color_Click(object sender, EventArgs e)
         {
-            // On Cancel the previous dialog colour is still used for the preview, while backfarbe
-            // stays unchanged.
-            if (colorDialog_farb.ShowDialog() == DialogResult.OK)
-               backfarbe = colorDialog_farb.Color ;
+            // On Cancel nothing changes, so the preview keeps showing the colours that are saved.
+            if (colorDialog_farb.ShowDialog() != DialogResult.OK) return ;
+            backfarbe = colorDialog_farb.Color ;
             button_color.BackColor = colorDialog_farb.Color ;
             button_color.ForeColor = button_schriftfarbe.ForeColor ;
             button_schriftfarbe.ForeColor = button_color.ForeColor ;
@@ -60,8 +59,8 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
 
         private void button_schriftfarbe_Click(object sender, EventArgs e)
         {
-            if (colorDialog_farb.ShowDialog() == DialogResult.OK)
-                forefarbe = colorDialog_farb.Color ;
+            if (colorDialog_farb.ShowDialog() != DialogResult.OK) return ;
+            forefarbe = colorDialog_farb.Color ;
 
             button_schriftfarbe.ForeColor = colorDialog_farb.Color ;
             button_schriftfarbe.BackColor = button_color.BackColor ;
@@ -72,11 +71,11 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
         private void button_OK_Click(object sender, EventArgs e)
         {
 
-            // Stays 0 when the table is empty (max returns DBNull and the cast fails inside the
-            // empty catch), so the first project gets 0.
+            // Stays 0 when the table is empty (max returns DBNull and the cast fails; the catch
+            // closes the reader), so the first project gets 0.
             int ordnzahl = 0 ;
             projektname = textBox_projektname.Text ;
-            OleDbDataReader dr ;
+            OleDbDataReader dr = null ;
 
             StringBuilder sqltxt = new StringBuilder() ;
             sqltxt.Append("select max(Ordnungszahl) from Projekte ") ;
@@ -93,6 +92,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             }
             catch
             {
+                if (dr != null) dr.Close() ;
             }
 
             sqltxt = new StringBuilder() ;
@@ -121,14 +121,13 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             try
             {
                 dban.ohneerg(sqltxt, benutzername, textBox_projektname.Text) ;
+                erfolgreich = true ;
                 this.Close() ;
             }
             catch (Exception)
             {
                 MessageBox.Show("Das Projekt konnte nicht angelegt werden.\nWahrscheinlich ist der Projektname schon vergeben!") ;
             }
-            // Also set when the insert failed, so callers cannot rely on this flag alone.
-            erfolgreich = true ;
         }
         private ClassDBanbindung dban = new ClassDBanbindung();
 
