@@ -53,6 +53,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             }
             catch (Exception e2)
             {
+                return;
             }
             while (reader.Read())
             {
@@ -89,6 +90,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
+                    return;
                 }
                 // With several matching rows the last one wins; with none the value stays 0.
                 while (reader.Read())
@@ -114,6 +116,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -134,6 +137,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -149,12 +153,12 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 // value 3.
                 sqlbefehl.Append("update Projekte set Ordnungszahl = ");
                 sqlbefehl.Append(neueOrdnungszahl);
-                sqlbefehl.Append(" where Ordnungszahl = ");
+                sqlbefehl.Append(" where Benutzername = ? and Ordnungszahl = ");
                 sqlbefehl.Append(naechsteOrdnungszahl);
 
                 try
                 {
-                    dban.ohneerg(sqlbefehl);
+                    dban.ohneerg(sqlbefehl, benutzername);
                 }
                 catch (Exception e2)
                 {
@@ -230,7 +234,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
-
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -252,6 +256,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -269,6 +274,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 }
                 catch (Exception e2)
                 {
+                    return;
                 }
                 while (reader.Read())
                 {
@@ -284,12 +290,12 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 // 5, then 10 to 3.
                 sqlbefehl.Append("update Projekte set Ordnungszahl = ");
                 sqlbefehl.Append(neueOrdnungszahl);
-                sqlbefehl.Append(" where Ordnungszahl = ");
+                sqlbefehl.Append(" where Benutzername = ? and Ordnungszahl = ");
                 sqlbefehl.Append(naechsteOrdnungszahl);
 
                 try
                 {
-                    dban.ohneerg(sqlbefehl);
+                    dban.ohneerg(sqlbefehl, benutzername);
                 }
                 catch (Exception e2)
                 {

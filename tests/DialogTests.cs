@@ -103,6 +103,7 @@ namespace projektzeiterfassung.Tests
             projekt("anna", "A", 0);
             projekt("anna", "B", 1);
             projekt("anna", "C", 2);
+            projekt("bernd", "X", 1);
             Form_Reihenfolge form = new Form_Reihenfolge();
             form.setze_benutzername("anna");
             form.Show();
@@ -120,6 +121,7 @@ namespace projektzeiterfassung.Tests
 
             Assert.Equal(new[] { "C", "A", "B" },
                 zeilen(1, "select Projekt from Projekte where Benutzername = ? order by Ordnungszahl", "anna").Select(z => z[0]));
+            Assert.Equal(1, zeilen(1, "select Ordnungszahl from Projekte where Benutzername = ?", "bernd")[0][0]);
         }
     }
 }
