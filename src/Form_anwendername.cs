@@ -41,13 +41,14 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             StringBuilder sqltxt = new StringBuilder() ;
             listBox_anwendernamen.Items.Clear() ;
             sqltxt.Append("select distinct Benutzername from Projekte") ;
-            // If the query fails, dr stays null and the read loop below throws.
+            // If the query fails, the list stays empty and a name can still be typed.
             try
             {
                 dr = dban.miterg(sqltxt) ;
             }
             catch (Exception)
             {
+                return ;
             }
 
             while (dr.Read())
@@ -74,8 +75,9 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
 
         private void listBox_anwendernamen_DoubleClick(object sender, EventArgs e)
         {
-            // Double-click without a selection leaves SelectedItem null and throws here.
-            textBox_anwendername.Text = listBox_anwendernamen.SelectedItem.ToString() ;
+            // A double-click without a selection, e.g. below the entries, changes nothing.
+            if (listBox_anwendernamen.SelectedItem != null)
+                textBox_anwendername.Text = listBox_anwendernamen.SelectedItem.ToString() ;
         }
 
         private void Form_anwendername_Leave(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Norviren.Soehne.valsavel.projektzeiterfassung;
@@ -87,13 +88,26 @@ namespace projektzeiterfassung.Tests
             Form_anwendername form = new Form_anwendername();
             form.setze_benutzername("anna");
             form.Show();
-            Assert.Equal(new[] { "anna", "bernd" }, feld<ListBox>(form, "listBox_anwendernamen").Items.Cast<string>().OrderBy(n => n));
+            ListBox liste = feld<ListBox>(form, "listBox_anwendernamen");
+            Assert.Equal(new[] { "anna", "bernd" }, liste.Items.Cast<string>().OrderBy(n => n));
+            liste.SelectedIndex = -1;
+            klick(form, "listBox_anwendernamen_DoubleClick");
+            Assert.Equal("anna", form.textBox_anwendername.Text);
 
             form.textBox_anwendername.Text = "carla";
             klick(form, "button_OK_Click");
             Assert.Equal("carla", form.textBox_anwendername.Text);
             form.textBox_anwendername.Text = "";
             klick(form, "button_OK_Click");
+            Assert.Equal("anna", form.textBox_anwendername.Text);
+
+            // The ini names a database without the program's tables, so the name query fails.
+            File.WriteAllText("leer.mdb", "");
+            File.WriteAllText(Ini, "leer.mdb");
+            form = new Form_anwendername();
+            form.setze_benutzername("anna");
+            klick(form, "Form_anwendername_Load");
+            Assert.Empty(feld<ListBox>(form, "listBox_anwendernamen").Items);
             Assert.Equal("anna", form.textBox_anwendername.Text);
         }
 

@@ -69,7 +69,7 @@ namespace projektzeiterfassung.Tests
             return (T)objekt.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);
         }
 
-        /// <summary>Runs a click handler of a form, as a click on its button does.</summary>
+        /// <summary>Runs an event handler of a form, as the event itself does.</summary>
         protected static void klick(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
