@@ -142,7 +142,7 @@ namespace  Norviren.Soehne.valsavel.projektzeiterfassung
         {
             // On Cancel nothing is repainted, so the saved colours stay as they are.
             if (colorDialog_farb.ShowDialog() != DialogResult.OK) return ;
-            forefarbe = colorDialog_farb.Color ;
+            backfarbe = colorDialog_farb.Color ;
             // button_color shows the background colour and button_schriftfarbe mirrors it, so both
             // buttons preview the same pairing.
             button_color.BackColor = colorDialog_farb.Color ;
@@ -155,7 +155,7 @@ namespace  Norviren.Soehne.valsavel.projektzeiterfassung
             // The chosen colour becomes the text colour on both buttons, which are later read as
             // the stored fore colour.
             if (colorDialog_farb.ShowDialog() != DialogResult.OK) return ;
-            backfarbe = colorDialog_farb.Color ;
+            forefarbe = colorDialog_farb.Color ;
             button_schriftfarbe.ForeColor = colorDialog_farb.Color ;
             button_schriftfarbe.BackColor = button_color.BackColor ;
             button_color.ForeColor = button_schriftfarbe.ForeColor ;
