@@ -17,7 +17,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
         public ClassDBanbindung()
         {
             String Datei = null ;
-            String Dateordner = @"C:\Users\Public\Projektzeiterfassung\projektzeiterfassung.mdb";  // Pfad der Datenbank
+            String Datenbankpfad = @"C:\Users\Public\Projektzeiterfassung\projektzeiterfassung.mdb";  // Pfad der Datenbank
             FileStream fs;
             // OpenOrCreate creates an empty ini if missing; an empty file makes ReadLine return
             // null, which counts as first start.
@@ -30,8 +30,8 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
 
             // On first run the database is copied from the template file with the _leer suffix; if
             // that template is missing, Copy throws.
-            if (File.Exists(Dateordner) == false) File.Copy(Dateordner + "_leer", Dateordner) ;    // damit für den ersten Programmstart auch eine leere Datei vorhanden ist
-                                                                                                   //      _leer hinten wird weggenommen
+            if (File.Exists(Datenbankpfad) == false) File.Copy(Datenbankpfad + "_leer", Datenbankpfad) ;    // damit für den ersten Programmstart auch eine leere Datei vorhanden ist
+                                                                                                            //      _leer hinten wird weggenommen
 
             if (Datei == null)  // erster Start des Programms
             {
@@ -40,10 +40,10 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                 // Default path exists, so it is written to the ini and used without asking.
                 if (File.Exists(Datei + "\\projektzeiterfassung.mdb")) // wenn Datei im default-Ordner gefunden wird
                 {
-                    Dateordner = Datei + "\\projektzeiterfassung.mdb";  // default-Pfad der Datenbank
+                    Datenbankpfad = Datei + "\\projektzeiterfassung.mdb";  // default-Pfad der Datenbank
                     fs = new FileStream(@"C:\Users\Public\Projektzeiterfassung\projektzeiterfassung.ini", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     StreamWriter sw = new StreamWriter(fs) ;
-                    sw.Write(Dateordner) ;  // Pfad der projektzeiterfassung.mdb Datei in Datei schreiben
+                    sw.Write(Datenbankpfad) ;  // Pfad der projektzeiterfassung.mdb Datei in Datei schreiben
                     sw.Close() ;
                     fs.Close() ;
                 }
@@ -74,7 +74,7 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
                                     {
                                         File.Delete(@"C:\Users\Public\Projektzeiterfassung\projektzeiterfassung.ini") ;
                                     }
-                                    // The path is saved, but Dateordner is not changed, so this
+                                    // The path is saved, but Datenbankpfad is not changed, so this
                                     // run still opens the default path.
                                     FileStream fs1 = new FileStream(Datei + "\\projektzeiterfassung.ini", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                                     StreamWriter sw1 = new StreamWriter(fs1) ;
@@ -97,13 +97,13 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             else // es gibt einen einzuarbeitenden Pfad
             {
                 // The ini holds a full path to the database, not a folder.
-                Dateordner = Datei ;
+                Datenbankpfad = Datei ;
             }
 
             if (erfolgreich == true)
             {
                 conn = new OleDbConnection();
-                conn.ConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Dateordner + ";Persist Security Info=True;Jet OLEDB:Database Password=DB_PASSWORT";
+                conn.ConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Datenbankpfad + ";Persist Security Info=True;Jet OLEDB:Database Password=DB_PASSWORT";
                 conn.Open();
                 com = new OleDbCommand();
                 com.Connection = conn;
