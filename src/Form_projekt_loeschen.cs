@@ -46,7 +46,6 @@ namespace Norviren.Soehne.valsavel.projektzeiterfassung
             if (comboBox_loeschbar.Text != "Pause") //Pause kann nicht gelöscht werden.
             {
                 //Projekt Löschen
-                sqlbefehl = new StringBuilder();
                 // Only text exactly equal to "Pause" is spared. The combo box lets the user type,
                 // so any other typed text reaches this delete.
                 sqlbefehl.Append("delete from Projekte where Benutzername = '");
